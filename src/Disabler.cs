@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class Disabler : MonoBehaviour
+{
+	void Awake ()
+	{
+		// Stops drawing while the object itself stays active.
+		gameObject.GetComponent<Renderer>().enabled = false;
+	}
+}
