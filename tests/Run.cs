@@ -1,0 +1,24 @@
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// A new run of the game: the engine stand-in reset, an empty PlayerPrefs file, the game's statics
+/// as a fresh start has them, and the version check pointed at a closed local port.
+/// </summary>
+static class Run
+{
+	public static void New()
+	{
+		Host.Reset();
+		string prefs = Path.Combine(Path.GetTempPath(), "playerprefs-" + Guid.NewGuid() + ".txt");
+		Environment.SetEnvironmentVariable("PLAYERPREFS", prefs);
+		Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:9");
+		foreach (Type type in typeof(GlobalScript).Assembly.GetTypes())
+			type.TypeInitializer?.Invoke(null, null);
+	}
+}
