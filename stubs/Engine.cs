@@ -9,8 +9,10 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		public string name;
+		string ownName;
 		internal bool destroyed;
+
+		public virtual string name { get { return ownName; } set { ownName = value; } }
 
 		internal virtual bool IsGone { get { return destroyed; } }
 
@@ -161,6 +163,7 @@ namespace UnityEngine
 
 		internal override bool IsGone { get { return destroyed || ReferenceEquals(gameObject, null) || gameObject.destroyed; } }
 
+		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public Transform transform { get { return gameObject.transform; } }
 		public string tag { get { return gameObject.tag; } }
 
