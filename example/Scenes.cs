@@ -162,7 +162,7 @@ public static class Scenes
 		Make("UnlockScript").AddComponent<UnlockScript>();
 	}
 
-	static void Level()
+	public static void Level()
 	{
 		Camera();
 		Make("Ground", 250, -2, 600, 1).AddComponent<Collider2D>();

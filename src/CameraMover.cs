@@ -9,15 +9,12 @@ public class CameraMover : MonoBehaviour
     [SerializeField]
     private float AdditionalDistance = 10.0f;
     
-    /// <summary>
-    /// The 3D callback only fires for 3D colliders, not 2D ones.
-    /// </summary>
-    void OnTriggerEnter(Collider other)
+    void OnTriggerEnter2D(Collider2D other)
     {
         GlobalScript.fCameraMover = AdditionalDistance;
     }
     
-    void OnTriggerExit(Collider other)
+    void OnTriggerExit2D(Collider2D other)
     {
         GlobalScript.fCameraMover = 0.0f;
     }

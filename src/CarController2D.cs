@@ -387,9 +387,8 @@ public class CarController2D : MonoBehaviour {
 		// Spring joint
 		SpringJoint2D springJoint = wheelPivot.GetComponent<SpringJoint2D>();
 		springJoint.enableCollision = true;
-		// This offset always uses the controller's DamperSize, even when the wheel supplies its
-		// own damperSize for the slider limits above.
-		springJoint.connectedAnchor = new Vector2(wheelPivot.transform.localPosition.x, wheelPivot.localPosition.y + -DamperSize);
+		// This offset uses the same damperSize as the slider limits above.
+		springJoint.connectedAnchor = new Vector2(wheelPivot.transform.localPosition.x, wheelPivot.localPosition.y + -damperSize);
 		springJoint.frequency = damperStiffness;
 	}
 
@@ -978,8 +977,7 @@ public class CarController2D : MonoBehaviour {
 		// Brake
 		// =====================================
 		if (space != 0) {
-			// The brake input is handled here, but Break has an empty body, so the only effect is
-			// that the wheel masses are not reset while it is held.
+			// Each wheel brakes while the input is held; releasing it puts the wheel masses back.
 			Break (FrontWheelA);
 			Break (BackWheelA);
 
@@ -1170,6 +1168,9 @@ public class CarController2D : MonoBehaviour {
 
 	// Braking
 	public void Break(Wheel wheel) {
+		// The spin eases toward 0 at BrakingForce, and the wheel is heavier until FixedUpdate restores DefaultMass
+		wheel.WheelObj.GetComponent<Rigidbody2D>().angularVelocity = Mathf.Lerp(wheel.WheelObj.GetComponent<Rigidbody2D>().angularVelocity, 0, Time.deltaTime * BrakingForce);
+		wheel.WheelObj.GetComponent<Rigidbody2D>().mass = wheel.DefaultMass * BrakingForce;
 	}
 
 	// Add angular force
@@ -1198,15 +1199,15 @@ public class CarController2D : MonoBehaviour {
 
 		// X Limit
 		if(Mathf.Abs(gameObject.GetComponent<Rigidbody2D>().velocity.x) > VelocityLimit){
-			// This pulls velocity toward +VelocityLimit, and the pull gets stronger the further
-			// over the limit it is. Negative velocities are also pulled toward the positive limit.
-			float newVelocity = Mathf.Lerp(gameObject.GetComponent<Rigidbody2D>().velocity.x, VelocityLimit, Time.deltaTime * (Mathf.Abs(gameObject.GetComponent<Rigidbody2D>().velocity.x) - VelocityLimit));
+			// This pulls velocity toward the limit on its own side, and the pull gets stronger the
+			// further over the limit it is.
+			float newVelocity = Mathf.Lerp(gameObject.GetComponent<Rigidbody2D>().velocity.x, Mathf.Sign(gameObject.GetComponent<Rigidbody2D>().velocity.x) * VelocityLimit, Time.deltaTime * (Mathf.Abs(gameObject.GetComponent<Rigidbody2D>().velocity.x) - VelocityLimit));
 			gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(newVelocity, gameObject.GetComponent<Rigidbody2D>().velocity.y);
 		}
 
 		// Y Limit
 		if(Mathf.Abs(gameObject.GetComponent<Rigidbody2D>().velocity.y) > VelocityLimit){
-			float newVelocity = Mathf.Lerp(gameObject.GetComponent<Rigidbody2D>().velocity.y, VelocityLimit, Time.deltaTime * (Mathf.Abs(gameObject.GetComponent<Rigidbody2D>().velocity.y) - VelocityLimit));
+			float newVelocity = Mathf.Lerp(gameObject.GetComponent<Rigidbody2D>().velocity.y, Mathf.Sign(gameObject.GetComponent<Rigidbody2D>().velocity.y) * VelocityLimit, Time.deltaTime * (Mathf.Abs(gameObject.GetComponent<Rigidbody2D>().velocity.y) - VelocityLimit));
 			gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(gameObject.GetComponent<Rigidbody2D>().velocity.x, newVelocity);
 		}
 	}

@@ -117,9 +117,8 @@ public class UnlockScript : MonoBehaviour
 								GlobalScript.bAdMobInterstitialAdVisible = true;
 								TurnONLoadingGrass();
 								
-								// This branch clears the flag rather than setting it, so Update
-								// does not unlock from this tap alone.
-								GlobalScript.bLookedRewardedAd = false;
+								// Set with the ad, so Update unlocks on the next frame.
+								GlobalScript.bLookedRewardedAd = true;
 								
 								AdMobAndroid.showRewardBasedAd();
 								

@@ -20,5 +20,31 @@ static class Run
 		Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:9");
 		foreach (Type type in typeof(GlobalScript).Assembly.GetTypes())
 			type.TypeInitializer?.Invoke(null, null);
+		Scenes.Register();
+	}
+
+	/// <summary>
+	/// A new run that loads the scene and plays its first frame.
+	/// </summary>
+	public static void Scene(string name)
+	{
+		New();
+		Host.Load(name);
+		Host.Frame();
+	}
+
+	public static GameObject Find(string name) { return GameObject.Find(name); }
+
+	public static T Get<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
+
+	/// <summary>
+	/// A tap at pixel x,y: down for one frame, up for the next.
+	/// </summary>
+	public static void Tap(float x, float y)
+	{
+		Host.Touch(x, y);
+		Host.Frame();
+		Host.Lift();
+		Host.Frame();
 	}
 }
