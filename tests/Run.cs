@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -12,14 +14,20 @@ using Xunit;
 /// </summary>
 static class Run
 {
+	static Dictionary<FieldInfo, object> firstValues;
+
 	public static void New()
 	{
 		Host.Reset();
 		string prefs = Path.Combine(Path.GetTempPath(), "playerprefs-" + Guid.NewGuid() + ".txt");
 		Environment.SetEnvironmentVariable("PLAYERPREFS", prefs);
 		Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:9");
-		foreach (Type type in typeof(GlobalScript).Assembly.GetTypes())
-			type.TypeInitializer?.Invoke(null, null);
+		if (firstValues == null)
+			firstValues = typeof(GlobalScript).Assembly.GetTypes()
+				.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+				.Where(f => !f.IsLiteral && !f.IsInitOnly).ToDictionary(f => f, f => f.GetValue(null));
+		foreach (KeyValuePair<FieldInfo, object> field in firstValues)
+			field.Key.SetValue(null, field.Value);
 		Scenes.Register();
 	}
 
