@@ -110,7 +110,7 @@ namespace UnityEngine
 
 			Input.fingers.RemoveAll(t => t.phase == TouchPhase.Ended);
 			for (int i = 0; i < Input.fingers.Count; i++)
-				Input.fingers[i] = new Touch { fingerId = Input.fingers[i].fingerId, position = Input.fingers[i].position, phase = TouchPhase.Stationary };
+				Input.fingers[i] = new Touch { position = Input.fingers[i].position, phase = TouchPhase.Stationary };
 
 			if (pending != null)
 				LoadNow(pending);
@@ -256,7 +256,7 @@ namespace UnityEngine
 		/// </summary>
 		public static void Touch(float x, float y)
 		{
-			Input.fingers.Add(new Touch { fingerId = Input.fingers.Count, position = new Vector2(x, y), phase = TouchPhase.Began });
+			Input.fingers.Add(new Touch { position = new Vector2(x, y), phase = TouchPhase.Began });
 		}
 
 		/// <summary>
@@ -265,7 +265,7 @@ namespace UnityEngine
 		public static void Move(float x, float y)
 		{
 			Touch t = Input.fingers.Last();
-			Input.fingers[Input.fingers.Count - 1] = new Touch { fingerId = t.fingerId, position = new Vector2(x, y), deltaPosition = new Vector2(x, y) - t.position, phase = TouchPhase.Moved };
+			Input.fingers[Input.fingers.Count - 1] = new Touch { position = new Vector2(x, y), deltaPosition = new Vector2(x, y) - t.position, phase = TouchPhase.Moved };
 		}
 
 		/// <summary>

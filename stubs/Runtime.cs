@@ -31,7 +31,7 @@ namespace UnityEngine
 		public const int NeverSleep = -1;
 	}
 
-	public enum RuntimePlatform { OSXEditor, WindowsEditor, Android, IPhonePlayer }
+	public enum RuntimePlatform { OSXEditor, WindowsEditor, Android }
 
 	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 
@@ -100,11 +100,10 @@ namespace UnityEngine
 		public static void Save() { File.WriteAllLines(Path, Values.Select(kv => kv.Key + " " + kv.Value)); }
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Stationary, Ended }
 
 	public struct Touch
 	{
-		public int fingerId;
 		public Vector2 position;
 		public Vector2 deltaPosition;
 		public TouchPhase phase;
@@ -172,6 +171,8 @@ namespace UnityEngine
 
 		public T GetStatic<T>(string field)
 		{
+			if (field != "currentActivity")
+				throw new InvalidOperationException("no Java field " + field);
 			return (T)(object)new AndroidJavaObject("activity");
 		}
 	}
