@@ -1168,7 +1168,8 @@ public class CarController2D : MonoBehaviour {
 
 	// Braking
 	public void Break(Wheel wheel) {
-		// The spin eases toward 0 at BrakingForce, and the wheel is heavier until FixedUpdate restores DefaultMass
+		// The spin eases toward 0 at BrakingForce, and the wheel stays heavier until FixedUpdate
+		// restores DefaultMass.
 		wheel.WheelObj.GetComponent<Rigidbody2D>().angularVelocity = Mathf.Lerp(wheel.WheelObj.GetComponent<Rigidbody2D>().angularVelocity, 0, Time.deltaTime * BrakingForce);
 		wheel.WheelObj.GetComponent<Rigidbody2D>().mass = wheel.DefaultMass * BrakingForce;
 	}

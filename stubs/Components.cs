@@ -88,7 +88,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// The screen's height spans 10 world units centred on the camera's x,y.
+	/// The screen's height spans 10 world units centred on the camera's x,y; a ray points along +z.
 	/// </summary>
 	public class Camera : Behaviour
 	{
@@ -107,7 +107,7 @@ namespace UnityEngine
 		{
 			float unit = 10f / Screen.height;
 			Vector3 p = transform.position;
-			return new Ray(new Vector3(p.x + (pixel.x - Screen.width / 2f) * unit, p.y + (pixel.y - Screen.height / 2f) * unit, p.z), new Vector3(0, 0, 1));
+			return new Ray(new Vector3(p.x + (pixel.x - Screen.width / 2f) * unit, p.y + (pixel.y - Screen.height / 2f) * unit, p.z));
 		}
 	}
 
