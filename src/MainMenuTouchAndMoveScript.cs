@@ -224,6 +224,13 @@ public class MainMenuTouchAndMoveScript : MonoBehaviour {
 	 }
 	}
 
+	// A full-screen ad pauses the game; when the game comes back the ad has closed.
+	void OnApplicationPause(bool pauseStatus) {
+		if (pauseStatus == false) {
+			GlobalScript.bAdMobInterstitialAdVisible = false;
+		}
+	}
+
 	void Awake() {
 		// The array length comes from GlobalScript.iMaxGameLevels. Start fills one slot for
 		// Level_001 and one for each SetupGameObject call, so the number of those calls must equal

@@ -77,6 +77,15 @@ public class UnlockScript : MonoBehaviour
 		}
 	}
 	
+	/// <summary>
+	/// A full-screen ad pauses the game; when the game comes back the ad has closed.
+	/// </summary>
+	private void OnApplicationPause(bool pauseStatus)
+	{
+		if (!pauseStatus)
+			GlobalScript.bAdMobInterstitialAdVisible = false;
+	}
+	
 	private void OnGUI()
 	{
 		// Reacts only to exactly one finger.

@@ -1,5 +1,6 @@
 // Stand-ins for the ad SDKs: Unity Ads, and Prime31's AdMob and Chartboost plug-ins for Android.
 // Nothing is fetched: an ad loads only while the device is online, and showing one prints a line.
+// A shown ad covers the player, as on Android, and closes at once.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -7,6 +8,19 @@ using UnityEngine;
 public enum AdMobAndroidAd { phone320x50, tablet728x90 }
 
 public enum AdMobAdPlacement { BottomCenter }
+
+static class FullScreenAd
+{
+	/// <summary>
+	/// The ad pauses the game, is seen (a printed line) and closes, and the game goes on.
+	/// </summary>
+	internal static void Show(string line)
+	{
+		Host.Pause(true);
+		Console.WriteLine(line);
+		Host.Pause(false);
+	}
+}
 
 namespace UnityEngine.Advertisements
 {
@@ -19,8 +33,8 @@ namespace UnityEngine.Advertisements
 
 		public static bool IsReady() { return Online; }
 		public static bool IsReady(string placementId) { return Online; }
-		public static void Show() { Console.WriteLine("ad: Unity Ads video"); }
-		public static void Show(string placementId) { Console.WriteLine("ad: Unity Ads " + placementId); }
+		public static void Show() { FullScreenAd.Show("ad: Unity Ads video"); }
+		public static void Show(string placementId) { FullScreenAd.Show("ad: Unity Ads " + placementId); }
 	}
 }
 
@@ -43,7 +57,7 @@ namespace Prime31
 		public static void displayInterstitial()
 		{
 			if (interstitial)
-				Console.WriteLine("ad: AdMob interstitial");
+				FullScreenAd.Show("ad: AdMob interstitial");
 			interstitial = false;
 		}
 
@@ -53,7 +67,7 @@ namespace Prime31
 		public static void showRewardBasedAd()
 		{
 			if (rewarded)
-				Console.WriteLine("ad: AdMob rewarded video");
+				FullScreenAd.Show("ad: AdMob rewarded video");
 			rewarded = false;
 		}
 	}
@@ -79,7 +93,7 @@ namespace Prime31
 		static void Show(string ad)
 		{
 			if (cached.Remove(ad))
-				Console.WriteLine("ad: Chartboost " + ad);
+				FullScreenAd.Show("ad: Chartboost " + ad);
 		}
 	}
 }

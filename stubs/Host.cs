@@ -137,6 +137,15 @@ namespace UnityEngine
 					Send(b, message);
 		}
 
+		/// <summary>
+		/// The player is covered (true) or shown again (false): OnApplicationPause to every active script.
+		/// </summary>
+		internal static void Pause(bool paused)
+		{
+			foreach (MonoBehaviour b in Behaviours())
+				Send(b, "OnApplicationPause", paused);
+		}
+
 		static void SendAll(GameObject target, string message, object argument)
 		{
 			if (target && target.activeInHierarchy)

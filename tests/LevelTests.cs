@@ -287,5 +287,14 @@ public class LevelTests
 		Host.Frame();
 		Assert.Equal("Scene_Menu", Host.SceneName);
 		Assert.Contains("ad: AdMob interstitial", Run.Printed());
+
+		Host.Frames(100);
+		Assert.True(Run.Get<Renderer>("xLoading_grass").enabled);
+		Host.Frames(10);
+		Assert.False(Run.Get<Renderer>("xLoading_grass").enabled);
+		Host.Frames(100);
+		Run.Tap(Run.Level1X, Run.LevelY);
+		Host.Frame();
+		Assert.Equal("Level_001", Host.SceneName);
 	}
 }

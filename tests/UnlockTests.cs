@@ -45,6 +45,20 @@ public class UnlockTests
 	}
 
 	[Fact]
+	public void AfterTheAdMobRewardedAdTheMenuOpensALevel()
+	{
+		Unlock(true, 1);
+		Assert.True(Prime31.AdMobAndroid.isRewardBasedAdReady());
+		Run.Tap(ForwardX, ForwardY);
+		Assert.Contains("ad: AdMob rewarded video", Run.Printed());
+		Assert.True(PlayerPrefs.HasKey("Level_002"));
+		Host.Frames(250);
+		Run.Tap(Run.Level2X, Run.LevelY);
+		Host.Frame();
+		Assert.Equal("Level_002", Host.SceneName);
+	}
+
+	[Fact]
 	public void TheExitSignGoesToTheMenu()
 	{
 		Unlock(false, 0);
