@@ -44,8 +44,12 @@ namespace UnityEngine
 		public static void LoadLevel(int index) { Host.pending = Host.scenes[index]; }
 		public static void LoadLevel(string name) { Host.pending = Host.scenes.First(s => s.name == name); }
 
+		/// <summary>
+		/// As Unity does on quit, PlayerPrefs are written before the run ends.
+		/// </summary>
 		public static void Quit()
 		{
+			PlayerPrefs.Save();
 			Console.WriteLine("quit");
 			Host.quit = true;
 		}

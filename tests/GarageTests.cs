@@ -30,6 +30,18 @@ public class GarageTests
 		Assert.Equal("1500", Run.Get<GUIText>("MainScore").text);
 		Assert.Equal("+" + (0.004f * 100).ToString() + "%", Run.Get<GUIText>("VehicleDurability").text);
 		Assert.Contains("sound: selected", Run.Printed());
+
+		// Back, the menu's Exit, and a new start keeps the purchase
+		Run.Tap(134, 972);
+		Host.Frames(200);
+		Run.Tap(Run.ExitX, Run.ButtonY);
+		Assert.True(Host.Quit);
+		Run.New(keepSaved: true);
+		Run.Menu();
+		Run.Tap(Run.BuyX, Run.ButtonY);
+		Host.Frame();
+		Assert.Equal("Level:2", Run.Get<GUIText>("EngineLevelText").text);
+		Assert.Equal("1500", Run.Get<GUIText>("MainScore").text);
 	}
 
 	[Fact]
