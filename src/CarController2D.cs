@@ -1004,8 +1004,7 @@ public class CarController2D : MonoBehaviour {
 				if (transform.rotation.eulerAngles.z > AngularControlSettings.DeadZoneAngle.x  &&  transform.rotation.eulerAngles.z < AngularControlSettings.DeadZoneAngle.y  &&  IsGrounded) {
 					_deathTimer += Time.deltaTime;
 					// Game over comes after 1.5 s in the dead zone with a nearly steady angular
-					// velocity. Note that _lastAngularVelocity holds an absolute value while the
-					// current value is signed.
+					// velocity.
 					if (_deathTimer >= 1.5f && Mathf.Abs (GetComponent<Rigidbody2D> ().angularVelocity - _lastAngularVelocity) < 1) {
 						// Nothing here stops this branch from running again on later steps, since
 						// the method does not return after setting game over.
@@ -1018,7 +1017,7 @@ public class CarController2D : MonoBehaviour {
 					_deathTimer = 0;
 				}
 			}			
-			_lastAngularVelocity = Mathf.Abs (GetComponent<Rigidbody2D> ().angularVelocity);
+			_lastAngularVelocity = GetComponent<Rigidbody2D> ().angularVelocity;
 		}
 
 		// Limit velocity

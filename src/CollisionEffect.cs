@@ -6,7 +6,7 @@ public class CollisionEffect : MonoBehaviour
 	public GameObject CollisonEffect;
 	public GameObject explosionFX;
 	public AudioClip[] collisionClips;
-	int startTime;
+	float startTime;
 	void Awake ()
 	{	
 		// Vehicle durability raises the damage threshold. Durability 0.5 turns the default 30 into
@@ -24,11 +24,11 @@ public class CollisionEffect : MonoBehaviour
 			collision.contacts.Length != 0)
 		{
 			ContactPoint2D contact = collision.contacts[0];
-			if(((int)Time.time - startTime) > 0.15f) // delay between collision sounds
+			if((Time.time - startTime) > 0.15f) // delay between collision sounds
 			{
 				int randomIndex = Random.Range(0, collisionClips.Length);
 				AudioSource.PlayClipAtPoint(collisionClips[randomIndex], transform.position);
-				startTime = (int)Time.time;
+				startTime = Time.time;
 
 				var rotation1 = Quaternion.Euler(0,0,Random.Range(0f, 360f));
 				Instantiate(CollisonEffect, contact.point, rotation1);

@@ -710,6 +710,14 @@ public class MainMenuTouchAndMoveScript : MonoBehaviour {
 				}
 			}
 
+			// A touch that the system cancels lets go of the buttons and the list, and opens nothing.
+			if (Input.GetTouch(i).phase == TouchPhase.Canceled && fZNow < 4f) {
+				bTouching = false;
+				bCanMove = false;
+				bMoved = false;
+				iExitButton_shadow.gameObject.GetComponent<Renderer>().enabled = false;
+			}
+
 			}
 		}
 

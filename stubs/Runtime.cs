@@ -104,7 +104,7 @@ namespace UnityEngine
 		public static void Save() { File.WriteAllLines(Path, Values.Select(kv => kv.Key + " " + kv.Value)); }
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended }
+	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
 	public struct Touch
 	{

@@ -137,7 +137,11 @@ public class LevelTests
 		Assert.Equal("car crashed", car.GetComponent<SpriteRenderer>().sprite.name);
 		Assert.False(Run.Get<Renderer>("FrontLight").enabled);
 		Assert.False(Run.Get<Renderer>("BackLight").enabled);
-		Host.Frames(100);
+		Assert.Equal(1, Run.Printed().Split("sound: crash").Length - 1);
+		Host.Frames(10);
+		Host.Hit(car, Run.Find("Elevator"), new Vector2(1, 0));
+		Assert.Contains("sound: crash", Run.Printed());
+		Host.Frames(90);
 		Assert.False(GlobalScript.bGameOver);
 		Host.Frames(150);
 		Assert.True(Run.Get<GUITexture>("xGameOver").enabled);
