@@ -177,7 +177,7 @@ public class CarController2D : MonoBehaviour {
 		ConfigureWheels();
 
 		// Screen ratio
-		screenRatio = ((float)Screen.width / (float)Screen.height) / 1.6f;
+		screenRatio = ((float)Screen.width / Screen.height) / 1.6f;
 		// Worked example: a 1920x1080 screen gives 1.778 / 1.6 = 1.111, so the ratio becomes 1 -
 		// 0.111 * 0.10 = 0.989. A 4:3 screen gives 0.833, so it becomes 1 + 0.167 * 0.20 = 1.033.
 		// Only the X scale of the GUI elements passed to SetScreenRatio is changed by this.

@@ -134,7 +134,7 @@ public class GlobalScript: MonoBehaviour
 	void Awake()
 	{
 		// Adjust Texture sizes to specified ration!
-		screenRatio = ((float)Screen.width/(float)Screen.height) / 1.6f;
+		screenRatio = ((float)Screen.width/Screen.height) / 1.6f;
 
 		if (screenRatio > 1.0f) 
 		{
@@ -324,7 +324,7 @@ public class GlobalScript: MonoBehaviour
 		}
 		
 		// Calculate Durability
-		fVehicleDurability = ((float)(iEngineLevel + iSuspensionLevel + iTiresLevel) / 1000.0f);
+		fVehicleDurability = ((iEngineLevel + iSuspensionLevel + iTiresLevel) / 1000.0f);
 		print ("fVehicleDurability: " + fVehicleDurability);
 	}
 	

@@ -40,7 +40,7 @@ public class LoadingScript : MonoBehaviour
 		else
 		{
 			// Keeps the screen on while the notice waits for the player.
-			Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+			Screen.sleepTimeout = SleepTimeout.NeverSleep;
 			
 			iLoadingGrass.gameObject.GetComponent<Renderer>().enabled = false;
 			iLoadingGrassEU.gameObject.GetComponent<Renderer>().enabled = true;
