@@ -27,8 +27,7 @@ public class AdmobPluginScript : MonoBehaviour
 				print("AdmobPluginScript Started");
 				
 				//check version:
-				WWW www = null;
-				www = new WWW("http://www.updates.example/game/EHR_version.txt");
+				WWW www = new WWW("http://www.updates.example/game/EHR_version.txt");
 				while (!www.isDone) { }
 				if (www.error == null)
 				{

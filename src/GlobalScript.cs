@@ -343,9 +343,7 @@ public class GlobalScript: MonoBehaviour
 			sNumb = "00" + sNumb;
 			sNumb = sNumb.Substring(sNumb.Length - 3);
 			
-			string sArg = "";
-			
-			sArg = "Level_" + sNumb + "_checkmark";
+			string sArg = "Level_" + sNumb + "_checkmark";
 			
 			LoadPerformedLevel(sArg);
 		}
