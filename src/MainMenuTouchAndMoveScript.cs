@@ -79,7 +79,7 @@ public class MainMenuTouchAndMoveScript : MonoBehaviour {
 	
 	private int			iNumOfMoveables = GlobalScript.iMaxGameLevels;
 	private int			i;
-	private int			mdb;
+	private int			iNextMoveable;
 
 	private bool		bCanMove;
 	private bool		bMoved;
@@ -322,11 +322,11 @@ public class MainMenuTouchAndMoveScript : MonoBehaviour {
 
 		Application.targetFrameRate = 60;
 
-		// mdb is the next free slot in iMoveableGameObjets, and SetupGameObject advances it.
-		mdb = 0;
+		// iNextMoveable is the next free slot in iMoveableGameObjets, and SetupGameObject advances it.
+		iNextMoveable = 0;
 
 		iLevel_001 = GameObject.Find("Level_001");
-		iMoveableGameObjets[mdb++] = iLevel_001;
+		iMoveableGameObjets[iNextMoveable++] = iLevel_001;
 		
 		// Each level's padlock is hidden only if the PlayerPrefs key of the level before it
 		// exists, so finishing level N unlocks level N+1. Level_001 has no padlock.
@@ -376,9 +376,9 @@ public class MainMenuTouchAndMoveScript : MonoBehaviour {
 		// Moves every level button by the stored scroll offset, since buttons are placed in the
 		// scene as if the offset were zero. From here on, fScrollX must always equal the total
 		// shift applied to the buttons.
-		foreach (GameObject i in iMoveableGameObjets) {
-   			vPos = new Vector3(i.transform.localPosition.x + GlobalScript.fScrollX, i.transform.localPosition.y, i.transform.localPosition.z);
-   			i.transform.localPosition = vPos;
+		foreach (GameObject iMoveable in iMoveableGameObjets) {
+   			vPos = new Vector3(iMoveable.transform.localPosition.x + GlobalScript.fScrollX, iMoveable.transform.localPosition.y, iMoveable.transform.localPosition.z);
+   			iMoveable.transform.localPosition = vPos;
 		}
 
 
@@ -607,9 +607,9 @@ public class MainMenuTouchAndMoveScript : MonoBehaviour {
 						fSpeedX = Input.GetTouch(i).deltaPosition.x;
 					}
 					
-					foreach (GameObject i in iMoveableGameObjets) {
-				   		vPos = new Vector3(i.transform.localPosition.x + scrollPositionX, i.transform.localPosition.y, i.transform.localPosition.z);
-				   		i.transform.localPosition = vPos;
+					foreach (GameObject iMoveable in iMoveableGameObjets) {
+				   		vPos = new Vector3(iMoveable.transform.localPosition.x + scrollPositionX, iMoveable.transform.localPosition.y, iMoveable.transform.localPosition.z);
+				   		iMoveable.transform.localPosition = vPos;
 					}
 
 				} else {
@@ -766,9 +766,9 @@ public class MainMenuTouchAndMoveScript : MonoBehaviour {
 					scrollPositionX = (fScrollX * -1) * 0.08f;
 					fScrollX += scrollPositionX;
 					fSpeedX = fSpeedX * 0.9f;
-					foreach (GameObject i in iMoveableGameObjets) {
-				   		vPos = new Vector3(i.transform.localPosition.x + scrollPositionX, i.transform.localPosition.y, i.transform.localPosition.z);
-				   		i.transform.localPosition = vPos;
+					foreach (GameObject iMoveable in iMoveableGameObjets) {
+				   		vPos = new Vector3(iMoveable.transform.localPosition.x + scrollPositionX, iMoveable.transform.localPosition.y, iMoveable.transform.localPosition.z);
+				   		iMoveable.transform.localPosition = vPos;
 					}
 				}
 			
@@ -778,9 +778,9 @@ public class MainMenuTouchAndMoveScript : MonoBehaviour {
 					scrollPositionX = ((fScrollMinX - fScrollX) * 0.08f);
 					fScrollX += scrollPositionX;
 					fSpeedX = fSpeedX * 0.9f;
-					foreach (GameObject i in iMoveableGameObjets) {
-				   		vPos = new Vector3(i.transform.localPosition.x + scrollPositionX, i.transform.localPosition.y, i.transform.localPosition.z);
-				   		i.transform.localPosition = vPos;
+					foreach (GameObject iMoveable in iMoveableGameObjets) {
+				   		vPos = new Vector3(iMoveable.transform.localPosition.x + scrollPositionX, iMoveable.transform.localPosition.y, iMoveable.transform.localPosition.z);
+				   		iMoveable.transform.localPosition = vPos;
 					}
 				}
 
@@ -788,9 +788,9 @@ public class MainMenuTouchAndMoveScript : MonoBehaviour {
 				scrollPositionX = fSpeedX / 40f;
 				fSpeedX = fSpeedX * 0.9f;
 				fScrollX += scrollPositionX;
-				foreach (GameObject i in iMoveableGameObjets) {
-			   		vPos = new Vector3(i.transform.localPosition.x + scrollPositionX, i.transform.localPosition.y, i.transform.localPosition.z);
-			   		i.transform.localPosition = vPos;
+				foreach (GameObject iMoveable in iMoveableGameObjets) {
+			   		vPos = new Vector3(iMoveable.transform.localPosition.x + scrollPositionX, iMoveable.transform.localPosition.y, iMoveable.transform.localPosition.z);
+			   		iMoveable.transform.localPosition = vPos;
 				}
 			}
 		}
@@ -880,7 +880,7 @@ public class MainMenuTouchAndMoveScript : MonoBehaviour {
 	// THIS GROUP OF FUNCTIONS IS USED TO HANDLE INPUT OR TOUCH
 	void SetupGameObject(ref GameObject iLevel, string sLevel, ref GameObject iLevel_padlock, string sLevel_padlock, string sPrevLevel) {
 		iLevel = GameObject.Find(sLevel);
-		iMoveableGameObjets[mdb++] = iLevel;
+		iMoveableGameObjets[iNextMoveable++] = iLevel;
 
 		iLevel_padlock = GameObject.Find(sLevel_padlock);
 		// The padlock stays visible unless the previous level's key is present. The Touching
