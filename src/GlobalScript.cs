@@ -14,9 +14,6 @@ public class GlobalScript: MonoBehaviour
 	
 	// Level
 	public static string sCurrentLevel = "Level_Start";
-	/// <summary>
-	/// The first mode is the one used until something else changes it.
-	/// </summary>
 	public static int    iMaxGameLevels = 31;
 	public static bool   ALL_LEVEL_AVAILABLE = false;
 
@@ -38,6 +35,9 @@ public class GlobalScript: MonoBehaviour
 	public const int QUALITY_MODE_3 = 3; // Nexus  9     (1440x900)
 	public const int QUALITY_MODE_4 = 4; // iPhone  X    (1690x812)
 
+	/// <summary>
+	/// The first mode is the one used until something else changes it.
+	/// </summary>
 	public static int  iQualityMode = QUALITY_MODE_1; // default mode
 	public static bool bFirstChange = true;
 
